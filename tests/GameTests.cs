@@ -288,6 +288,7 @@ public class GameTests
     {
         Load(1);
         Animator windmill = Find("Windmill").GetComponent<Animator>();
+        Player.position = new Vector3(75f, 1.5f, 0f);
         int wait = Until(() => windmill.GetBool("blowing"));
         Assert.InRange(wait * Time.deltaTime, 0.5f, 2.05f);
         Assert.DoesNotContain("blow", Engine.started);
