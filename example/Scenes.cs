@@ -11,6 +11,7 @@ public static class Scenes
         Engine.builders[1] = Level;
         Engine.builders[2] = HowToPlay;
         Engine.builders[4] = GameOver;
+        // the win scene holds only a back button
         Engine.builders[5] = BackButton;
     }
 

@@ -50,7 +50,7 @@ public class GameTests
     static float Lives => Find("Lives").GetComponent<Animator>().GetFloat("Lives");
     static string Stars => Find("StarNumber").GetComponent<Text>().text;
 
-    // puts the player at x, on the ground, and plays a frame
+    // a frame apart from any contact, puts the player on the ground at x and plays a frame
     static void Touch(float x)
     {
         Engine.Frame();
@@ -66,6 +66,14 @@ public class GameTests
         float y1 = Player.position.y;
         Engine.Frame(keys);
         return (y1 - y0) - (Player.position.y - y1);
+    }
+
+    // how far the player rises over the next 10 frames
+    static float Rise()
+    {
+        float y = Player.position.y;
+        Play(10);
+        return Player.position.y - y;
     }
 
     [Fact]
@@ -319,13 +327,5 @@ public class GameTests
         Touch(43f);
         Until(() => Scene != 1);
         Assert.Equal(2, Scene);
-    }
-
-    // how far the player rises over the next 10 frames
-    static float Rise()
-    {
-        float y = Player.position.y;
-        Play(10);
-        return Player.position.y - y;
     }
 }
