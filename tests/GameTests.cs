@@ -4,18 +4,17 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// the stand-in and LivesScript keep static state
+// the stand-in keeps static state
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // each job of the game, played through the example's scenes
 public class GameTests
 {
-    // loads a scene through the example's builders, with full lives, and plays its first frame
+    // loads a scene through the example's builders and plays its first frame
     static void Load(int index)
     {
         Scenes.Register();
         Engine.Load(index);
-        Find("Lives")?.GetComponent<LivesScript>().Reset();
         Engine.started.Clear();
         Engine.destroyed.Clear();
         Engine.Frame();
@@ -247,6 +246,9 @@ public class GameTests
         Assert.Equal(2f, Lives);
         Assert.Equal("0", Stars);
         Assert.Contains("extraLife", Engine.started);
+        // a new level starts with full lives on show
+        Load(1);
+        Assert.Equal(3f, Lives);
     }
 
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 public class LivesScript : MonoBehaviour
 {
     public Animator anim;
-    private static int lifeCount = 3;
+    private int lifeCount = 3;
 
     // Start is called before the first frame update
     void Start()
