@@ -62,13 +62,13 @@ public class windmillScipt : MonoBehaviour
 
     void PlaySound(AudioClip soundName)
     {
-        AudioSource gameOverAudio = GetComponent<AudioSource>();
+        AudioSource windmillAudio = GetComponent<AudioSource>();
 
         //checks if clips are the same or if there is a clip playing
-        if (!gameOverAudio.isPlaying || gameOverAudio.clip != soundName)
+        if (!windmillAudio.isPlaying || windmillAudio.clip != soundName)
         {
-            gameOverAudio.clip = soundName;
-            gameOverAudio.Play();
+            windmillAudio.clip = soundName;
+            windmillAudio.Play();
         }
     }
 }
