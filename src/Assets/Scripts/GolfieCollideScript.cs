@@ -47,13 +47,13 @@ public class GolfieCollideScript : MonoBehaviour
 
     void PlaySound(AudioClip soundName)
     {
-        AudioSource smallPlatformAudio = GetComponent<AudioSource>();
+        AudioSource golfieCollideAudio = GetComponent<AudioSource>();
 
         //checks if clips are the same or if there is a clip playing
-        if (!smallPlatformAudio.isPlaying || smallPlatformAudio.clip != soundName)
+        if (!golfieCollideAudio.isPlaying || golfieCollideAudio.clip != soundName)
         {
-            smallPlatformAudio.clip = soundName;
-            smallPlatformAudio.Play();
+            golfieCollideAudio.clip = soundName;
+            golfieCollideAudio.Play();
         }
     }
 }
