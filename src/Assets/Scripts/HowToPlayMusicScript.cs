@@ -18,13 +18,13 @@ public class HowToPlayMusicScript : MonoBehaviour
 
     void PlaySound(AudioClip soundName)
     {
-        AudioSource tileAudio = GetComponent<AudioSource>();
+        AudioSource howToPlayAudio = GetComponent<AudioSource>();
 
         //checks if clips are the same or if there is a clip playing
-        if (!tileAudio.isPlaying || tileAudio.clip != soundName)
+        if (!howToPlayAudio.isPlaying || howToPlayAudio.clip != soundName)
         {
-            tileAudio.clip = soundName;
-            tileAudio.Play();
+            howToPlayAudio.clip = soundName;
+            howToPlayAudio.Play();
         }
     }
 }
